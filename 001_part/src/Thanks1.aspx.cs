@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.Profile;
+using System.Data.SqlClient;
+using System.Web.Configuration;
+
+
+public partial class ThanksNo : System.Web.UI.Page
+{
+    new protected DefaultProfile Profile
+    {
+        get { return (DefaultProfile)Context.Profile; }
+    }
+    protected HttpApplication ApplicationInstance
+    {
+        get { return Context.ApplicationInstance; }
+    }
+
+    public new MasterPage Master
+    {
+        get { return (MasterPage)base.Master; }
+    }
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+
+}
