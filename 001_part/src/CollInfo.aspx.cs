@@ -31,7 +31,7 @@ public partial class CollInfo : System.Web.UI.Page
             if (Session["CompleteSv"].Equals("Y"))
                 Response.Redirect("Thanks.aspx");
         }
-        catch { Response.Redirect("Login.aspx"); }
+        catch (NullReferenceException) { Response.Redirect("Login.aspx"); }
     }
 
     protected void BasicDatePicker1_SelectionChanged(object sender, EventArgs e)

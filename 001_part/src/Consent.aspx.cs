@@ -31,7 +31,7 @@ public partial class Consent : System.Web.UI.Page
             if (Session["CompleteSv"].Equals("Y"))
                 Response.Redirect("Thanks.aspx");
         }
-        catch { Response.Redirect("Login.aspx"); }
+        catch (NullReferenceException) { Response.Redirect("Login.aspx"); }
 
     }
 

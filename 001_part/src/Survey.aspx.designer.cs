@@ -1,0 +1,4 @@
+public partial class _Survey
+{
+    protected global::System.Web.UI.WebControls.PlaceHolder plcSurvey;
+}
