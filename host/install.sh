@@ -9,3 +9,4 @@ if ! command -v fastcgi-mono-server4 mcs nginx pg_ctlcluster curl >/dev/null; th
         mono-fastcgi-server4 mono-mcs nginx-light postgresql curl
 fi
 dotnet restore Survey.csproj
+dotnet restore tests/SiteTests

@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds, sets up the database, starts the site on a test port, checks it against the tests, stops
+# Builds, sets up the database, starts the site on a test port, runs the tests against it, stops
 # the site, and exits with the tests' status.
 cd "$(dirname "$0")/.."
 export PORT=${TEST_PORT:-8090}
@@ -11,8 +11,8 @@ for _ in $(seq 150); do
     kill -0 $site 2>/dev/null || break
     sleep 2
 done
-curl -sf "http://127.0.0.1:$PORT/Default.aspx" | grep -q 'href="Login.aspx"'
+SITE_URL="http://127.0.0.1:$PORT/" dotnet test tests/SiteTests
 status=$?
-[ $status = 0 ] && echo "1 passed, 0 failed" || { cat "$log"; echo "0 passed, 1 failed"; }
+[ $status = 0 ] || cat "$log"
 kill -- -$site 2>/dev/null
 exit $status
