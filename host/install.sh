@@ -3,7 +3,10 @@
 # that ASP.NET compiles the pages with, nginx, PostgreSQL and curl; then restores the projects.
 set -e
 cd "$(dirname "$0")/.."
-if ! command -v fastcgi-mono-server4 mcs nginx pg_ctlcluster curl >/dev/null; then
+for tool in fastcgi-mono-server4 mcs nginx pg_ctlcluster curl; do
+    command -v $tool >/dev/null || missing=1
+done
+if [ -n "$missing" ]; then
     apt-get update -q
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q --no-install-recommends \
         mono-fastcgi-server4 mono-mcs nginx-light postgresql curl
