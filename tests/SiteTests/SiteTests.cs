@@ -5,9 +5,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-// The site keeps Globals.seventeen across requests, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class SiteTests
 {
     readonly Visitor visitor = new Visitor();
@@ -76,6 +73,7 @@ public class SiteTests
     {
         var id = await Visitor.AddSeventeen();
         await visitor.ReachSurvey(id);
+        await new Visitor().SignIn(await Visitor.AddFollowUp());
         Assert.Equal("done", await visitor.Post("save.aspx", Answers("q1=Y", "q10=3", "q13=N", "q18=DK", "q22=Y")));
         var row = await Visitor.Saved(id);
         Assert.Equal(("1", "Y", "3", "N", "DK", "Y"),
