@@ -41,7 +41,6 @@ public partial class _Survey : System.Web.UI.Page
         string completedsurvey = "Y";
         try {
             completedsurvey = Session["CompleteSv"].ToString();
-            completedsurvey = "N";
         } 
         catch { 
             completedsurvey = "S"; 
