@@ -21,7 +21,7 @@ public partial class save : System.Web.UI.Page
         Response.ClearContent();
 
         // Blocks a repeat submission once a save has succeeded in this session.
-        if (Session["CompleteSv"].ToString() == "Y")
+        if (Convert.ToString(Session["CompleteSv"]) == "Y")
         {
             Response.Write("You have already completed the survey.");
         }

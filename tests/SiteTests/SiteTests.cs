@@ -132,6 +132,7 @@ public class SiteTests
         await visitor.Get("CollInfo.aspx");
         Assert.Equal("Login.aspx", visitor.Page);
         Assert.Contains("Your session timed out. Please go back and try again.", await visitor.Get("Survey.aspx"));
+        Assert.Equal("Your session timed out. Please go back and sign in again.", await visitor.Post("save.aspx", Answers("q1=Y")));
 
         var id = await Visitor.AddSeventeen();
         await visitor.SignIn(id);
