@@ -20,9 +20,10 @@ public dbaccess()
 /// </summary>
 public System.Data.DataSet GetConsent()
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		// A newly created connection is always closed, so this test always leads to Open.
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
@@ -42,6 +43,7 @@ public System.Data.DataSet GetConsent()
 	}
 	catch (Exception)
 	{
+		conn?.Dispose();
 		// The original exception is dropped. Callers see only this generic message, with no Oracle
 		// error code or inner exception.
 		throw new Exception("A database error occurred.");
@@ -52,9 +54,10 @@ public System.Data.DataSet GetConsent()
 /// </summary>
 public System.Data.DataSet GetEducationCodes()
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -72,6 +75,7 @@ public System.Data.DataSet GetEducationCodes()
 	}
 	catch (Exception)
 	{
+		conn?.Dispose();
 		// The original exception is dropped. Callers see only this generic message.
 		throw new Exception("A database error occurred.");
 	}
@@ -81,9 +85,10 @@ public System.Data.DataSet GetEducationCodes()
 /// </summary>
 public System.Data.DataSet GetQuestions()
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -108,6 +113,7 @@ public System.Data.DataSet GetQuestions()
 	}
 	catch (Exception)
 	{
+		conn?.Dispose();
 		// The original exception is dropped. Callers see only this generic message.
 		throw new Exception("A database error occurred.");
 	}
@@ -118,9 +124,10 @@ public System.Data.DataSet GetQuestions()
 /// </summary>
 public string SaveAnswers(string youthIdNo, int compcode, string fname, string mname, string lname, string dob, string gender, string manualSurveyDt, string address1, string address2, string city, string stateCd, string zip, string homephone, string cellphone, string email, int fosterCounty, string contactName, string contactPhone, string contactEmail, string surveyCompleteDt, string quest1, string quest2, string quest3, string quest4, string quest5, string quest6, string quest7, string quest8, string quest9, int educode, string quest11, string quest12, string quest13, string quest14, string quest15, string quest16, string quest17, string quest18, string quest19, string quest20, string quest21, string quest22)
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -333,6 +340,7 @@ public string SaveAnswers(string youthIdNo, int compcode, string fname, string m
 	}
 	catch (Exception ex)
 	{
+		conn?.Dispose();
 		// On any exception the full exception text, including the stack trace, is returned instead
 		// of thrown. A non-empty return from this method therefore means failure, whether the text
 		// came from the procedure's o_err_msg or from the exception.
@@ -345,9 +353,10 @@ public string SaveAnswers(string youthIdNo, int compcode, string fname, string m
 /// </summary>
 public string SaveAnswers19and21(string youthIdNo, int compcode, string fname, string mname, string lname, string dob, string gender, string manualSurveyDt, string address1, string address2, string city, string stateCd, string zip, string homephone, string cellphone, string email, int fosterCounty, string contactName, string contactPhone, string contactEmail, string surveyCompleteDt, string quest1, string quest2, string quest3, string quest4, string quest5, string quest6, string quest7, string quest8, string quest9, int educode, string quest11, string quest12, string quest17, string quest18, string quest19, string quest20, string quest21, string quest22, string quest23, string quest24, string quest25, string quest26)
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -551,6 +560,7 @@ public string SaveAnswers19and21(string youthIdNo, int compcode, string fname, s
 	}
 	catch (Exception ex)
 	{
+		conn?.Dispose();
 		// As in SaveAnswers, any exception becomes a non-empty returned string. The caller must
 		// treat every non-empty result as a failed save.
 		return ex.ToString();
@@ -563,9 +573,10 @@ public string SaveAnswers19and21(string youthIdNo, int compcode, string fname, s
 /// </summary>
 public string[] ValidateBirthDate(string loginID)
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -612,10 +623,17 @@ public string[] ValidateBirthDate(string loginID)
 			return retval;
 		}
 	}
-	catch (Exception)
+	catch (Exception ex)
 	{
+		conn?.Dispose();
 		// Any failure, including a connection error, is reported as "N" (not valid) with period
-		// "0". Callers cannot tell a database error apart from a failed check.
+		// "0". Callers cannot tell a database error apart from a failed check, so the error is
+		// logged to the same text file as in ValidateLogin.
+		try {
+			System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "error_log.txt"),
+				$"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Exception: {ex.Message}\nStack Trace:\n{ex.StackTrace}\n----------------------------------------\n");
+		}
+		catch { }
 		string[] retval = new string[2];
 		retval[0] = "N";
 		retval[1] = "0";
@@ -629,9 +647,10 @@ public string[] ValidateBirthDate(string loginID)
 /// </summary>
 public string[] ValidateLogin(string loginID)
 {
+	Oracle.DataAccess.Client.OracleConnection conn = null;
 	try
 	{
-		var conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
+		conn = new Oracle.DataAccess.Client.OracleConnection(connectstring);
 		if (conn.State != System.Data.ConnectionState.Open)
 		{
 			conn.Open();
@@ -655,6 +674,7 @@ public string[] ValidateLogin(string loginID)
 	}
 	catch (Exception ex)
 	{
+		conn?.Dispose();
 		string[] retval = new string[2];
 		retval[0] = "N";
 		// Both flags are "N" on failure, so an error looks the same to callers as an unknown
