@@ -15,17 +15,4 @@ public partial class _Default : System.Web.UI.Page
     {
 
     }
-    new protected DefaultProfile Profile
-    {
-        get { return (DefaultProfile)Context.Profile; }
-    }
-    protected HttpApplication ApplicationInstance
-    {
-        get { return Context.ApplicationInstance; }
-    }
-
-    public new MasterPage Master
-    {
-        get { return (MasterPage)base.Master; }
-    }
 }

@@ -12,20 +12,6 @@ using System.Web.Configuration;
 
 public partial class _Survey : System.Web.UI.Page
 {
-    new protected DefaultProfile Profile
-    {
-        get { return (DefaultProfile)Context.Profile; }
-    }
-    protected HttpApplication ApplicationInstance
-    {
-        get { return Context.ApplicationInstance; }
-    }
-
-    public new MasterPage Master
-    {
-        get { return (MasterPage)base.Master; }
-
-    }
     protected void Page_Load(object sender, EventArgs e)
     {
 
