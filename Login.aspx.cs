@@ -29,34 +29,34 @@ public partial class Login : System.Web.UI.Page
 
         try
         {
-            string[] mystring = mydbaccess.ValidateLogin(sID);
+            string[] loginresult = mydbaccess.ValidateLogin(sID);
             Globals.seventeen = "true";
-            if(mystring[1] == "T")
+            if(loginresult[1] == "T")
                 Globals.seventeen = "false";
-            string[] mystring2 = mydbaccess.ValidateBirthDate(sID);
-            if (mystring[0] != "Y")
+            string[] birthdateresult = mydbaccess.ValidateBirthDate(sID);
+            if (loginresult[0] != "Y")
             {
                 lblBadLogin.Text = "Invalid Survey ID Number";
             }
             else
             {
 
-                Session["CompleteSv"] = mystring[1];
-                if (mystring[1] == "Y")
+                Session["CompleteSv"] = loginresult[1];
+                if (loginresult[1] == "Y")
                 {
                     lblBadLogin.Text = "You have already completed the survey.";
                 }
-                else if (mystring2[0] == "N" && mystring2[1] == "X")
+                else if (birthdateresult[0] == "N" && birthdateresult[1] == "X")
                 {
                     //bad date
                     lblBadLogin.Text = "Based on your birthday, you are not eligible to take the survey at this time. <br>Please contact a caseworker if you think this is an error.";
                 }
-                else if (mystring2[0] == "N" && mystring2[1] == "1")
+                else if (birthdateresult[0] == "N" && birthdateresult[1] == "1")
                 {
                     //bad date
                     lblBadLogin.Text = "You need take the survey in period 1 - October 1st thru March 31st.";
                 }
-                else if (mystring2[0] == "N" && mystring2[1] == "2")
+                else if (birthdateresult[0] == "N" && birthdateresult[1] == "2")
                 {
                     //bad date
                     lblBadLogin.Text = "You need take the survey in period 2 - April 1st thru September 30th.";

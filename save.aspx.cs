@@ -38,13 +38,13 @@ public partial class save : System.Web.UI.Page
                 // The login is upper-cased before saving, so the stored login is the same whatever
                 // case the respondent signed in with.
                 string login = ((string)Session["LoginID"]).ToUpper();
-                int companyCode = Convert.ToInt32(Session["CompCode"]);
+                int completionCode = Convert.ToInt32(Session["CompCode"]);
                 string firstname = (string)Session["FirstName"];
                 string mi = (string)Session["MI"]; 
                 string lastname = (string)Session["LastName"];
                 string dob = (string)Session["DOB"];
                 string gender = (string)Session["Gender"]; 
-                string manueldate = (string)Session["ManualSurveyDate"];
+                string manualdate = (string)Session["ManualSurveyDate"];
                 string add1 = (string)Session["Address1"];
                 string add2 = (string)Session["Address2"];
                 string city = (string)Session["City"]; 
@@ -53,7 +53,7 @@ public partial class save : System.Web.UI.Page
                 string homephone = (string)Session["HomePhone"]; 
                 string cellphone = (string)Session["CellPhone"];
                 string email = (string)Session["EmailAddress"];
-                int count = Convert.ToInt32(Session["County"]);
+                int county = Convert.ToInt32(Session["County"]);
                 string cname = (string)Session["ContactName"]; 
                 string cphone = (string)Session["ContactPhone"];
                 string cemail = (string)Session["ContactEmail"];
@@ -230,8 +230,8 @@ public partial class save : System.Web.UI.Page
                         // 03/07/2024 for the 7th of March.
                         today = System.DateTime.Now;
 
-                        string s19 =  db.SaveAnswers19and21(login, companyCode, firstname, mi, lastname, dob, gender, manueldate, add1, add2,
-                                                                  city, state, zip, homephone, cellphone, email, count, cname, cphone, cemail,
+                        string s19 =  db.SaveAnswers19and21(login, completionCode, firstname, mi, lastname, dob, gender, manualdate, add1, add2,
+                                                                  city, state, zip, homephone, cellphone, email, county, cname, cphone, cemail,
                                                                   today.ToString("MM/dd/yyyy"), qR01, qR02, qR03, qR04, qR05, qR06, qR07, qR08,
                                                                   qR09, qR10, qR11, qR12, qR17, qR18, qR19, qR20, qR21, qR22, q23, q24, q25, q26
                                                   ).ToString();
@@ -255,8 +255,8 @@ public partial class save : System.Web.UI.Page
                     else
                     {
                         today = System.DateTime.Now;
-                        string saveanswerresult = db.SaveAnswers(login, companyCode, firstname, mi, lastname, dob, gender, manueldate,
-                                                                  add1, add2, city, state, zip, homephone, cellphone, email, count,
+                        string saveanswerresult = db.SaveAnswers(login, completionCode, firstname, mi, lastname, dob, gender, manualdate,
+                                                                  add1, add2, city, state, zip, homephone, cellphone, email, county,
                                                                   cname, cphone, cemail, today.ToString("MM/dd/yyyy"), q01, q02,
                                                                   q03, q04, q05, q06, q07, q08, q09, q10, q11, q12, q13,
                                                                   q14, q15, q16, q17, q18, q19, q20, q21, q22).ToString();
