@@ -40,14 +40,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 2, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 2, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         }
@@ -62,14 +62,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 3, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 3, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         
@@ -85,14 +85,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 4, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 4, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
 
@@ -108,14 +108,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 5, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 5, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         
@@ -131,14 +131,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 6, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 6, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         
@@ -154,14 +154,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 7, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 7, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         }
@@ -175,14 +175,14 @@ public partial class Consent : System.Web.UI.Page
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers19and21(sID, 8, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                         "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"),
-                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                            "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             else
             {
                 DateTime tCD = DateTime.Now;
                 SaveAnswer.SaveAnswers(sID, 8, "[N/A]", "-", "[N/A]", "1/1/0001", "M", "1/1/0001", "[N/A]", "[N/A]", "[N/A]", "MI", "00000", "0000000000",
                     "0000000000", "[N/A]", 0, "[N/A]", "0000000000", "[N/A]", tCD.ToString("MM/dd/yyyy"), 
-                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D").ToString();
+                        "D", "D", "D", "D", "D", "D", "D", "D", "D", 0, "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D", "D");
             }
             Response.Redirect("ThanksNo.aspx");
         }

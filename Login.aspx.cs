@@ -73,9 +73,8 @@ public partial class Login : System.Web.UI.Page
                 Response.Redirect("Consent.aspx");
             }
         }
-        catch(Exception ex)
+        catch(Exception)
         {
-            string s = ex.ToString();
             lblBadLogin.Text = "Invalid Survey ID Number";
         }
     }

@@ -16,8 +16,8 @@ public partial class _Survey : System.Web.UI.Page
     {
 
         dbaccess mydbaccess; 
-        System.Data.DataTable dt = new System.Data.DataTable(); 
-        System.Data.DataTable eds = new System.Data.DataTable();
+        System.Data.DataTable dt; 
+        System.Data.DataTable eds;
 
         mydbaccess = new dbaccess();
 

@@ -234,13 +234,13 @@ public partial class save : System.Web.UI.Page
                                                                   city, state, zip, homephone, cellphone, email, county, cname, cphone, cemail,
                                                                   today.ToString("MM/dd/yyyy"), qR01, qR02, qR03, qR04, qR05, qR06, qR07, qR08,
                                                                   qR09, qR10, qR11, qR12, qR17, qR18, qR19, qR20, qR21, qR22, q23, q24, q25, q26
-                                                  ).ToString();
+                                                  );
 
                         // A non-empty result from the save call is treated as an error message and
                         // echoed before the retry notice; only an empty result counts as success.
                         if (s19.Length >= 1)
                         {
-                            Response.Write(s19.ToString());
+                            Response.Write(s19);
                             Response.Write("Error, please try again.");
                         }
                         else
@@ -259,11 +259,11 @@ public partial class save : System.Web.UI.Page
                                                                   add1, add2, city, state, zip, homephone, cellphone, email, county,
                                                                   cname, cphone, cemail, today.ToString("MM/dd/yyyy"), q01, q02,
                                                                   q03, q04, q05, q06, q07, q08, q09, q10, q11, q12, q13,
-                                                                  q14, q15, q16, q17, q18, q19, q20, q21, q22).ToString();
+                                                                  q14, q15, q16, q17, q18, q19, q20, q21, q22);
 
                         if (saveanswerresult.Length >= 1)
                         {
-                            Response.Write(saveanswerresult.ToString());
+                            Response.Write(saveanswerresult);
                             Response.Write("Error, please try again.");
                         }
                         else
