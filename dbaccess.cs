@@ -332,10 +332,6 @@ public string SaveAnswers(string youthIdNo, int compcode, string fname, string m
 		{
 			errmsg = "";
 		}
-		else
-		{
-			errmsg = myCommand.Parameters["o_err_msg"].Value.ToString();
-		}
 		return errmsg;
 	}
 	catch (Exception ex)
@@ -551,10 +547,6 @@ public string SaveAnswers19and21(string youthIdNo, int compcode, string fname, s
 		if (errmsg == "null")
 		{
 			errmsg = "";
-		}
-		else
-		{
-			errmsg = myCommand.Parameters["o_err_msg"].Value.ToString();
 		}
 		return errmsg;
 	}
